@@ -486,6 +486,9 @@ public class PeerConnectionRef : IDisposable {
   public int Release() {
     return WebRtcSwigPINVOKE.PeerConnectionRef_Release(swigCPtr);
   }
+
+  private HandleRef swigCPtr;
+  protected bool swigCMemOwn;
 }
 
 public class RefCountedModule : Module {
