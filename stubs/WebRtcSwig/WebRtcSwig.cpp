@@ -272,9 +272,9 @@ static void SetDescription(Conn *c, SetObserver *o, Desc *d, bool local) {
   }
   if (next < 0)
     return Fail(o, "Failed to set " + std::string(local ? "local " : "remote ") + d->type + " in state " + stateName[s]);
-  Desc *&slot = local ? c->local : c->remote;
+  Desc *copy = new Desc(*d), *&slot = local ? c->local : c->remote;  // d may be the slot's own description
   delete slot;
-  slot = new Desc(*d);
+  slot = copy;
   SetSignaling(c, next);
   if (!local) UpdateRemoteStreams(c);
   if (o && o->success) o->success();
@@ -953,12 +953,7 @@ VidOptionalInt *VideoSinkWants_max_pixel_count_step_up_get(VidSinkWants *p) {
 }
 
 int RefCountInterface_AddRef(VidRefCounted *p) { return p ? ++p->refs : 0; }
-int RefCountInterface_Release(VidRefCounted *p) {
-  if (!p) return 0;
-  int n = --p->refs;
-  if (n == 0) delete p;
-  return n;
-}
+int RefCountInterface_Release(VidRefCounted *p) { return p ? Unref(p) : 0; }
 int RefCountedModule_AddRef(VidRefCounted *p) { return RefCountInterface_AddRef(p); }
 int RefCountedModule_Release(VidRefCounted *p) { return RefCountInterface_Release(p); }
 void *RefCountedModule_SWIGUpcast(void *p) { return p; }
