@@ -123,15 +123,14 @@ typedef void (*IntCallback)(int);
 typedef void (*PtrCallback)(void *);
 typedef void (*VoidCallback)();
 typedef void (*StrCallback)(const char *);
-typedef void (*BoolCallback)(unsigned);
+typedef void (*BoolCallback)(unsigned);  // nothing here removes candidates or changes receiving
 
 // The director of RTCPeerConnectionObserver or PeerConnectionObserver; a null slot is not overridden.
 struct Observer {
   bool rtc;  // RTCPeerConnectionObserver: OnAddStream receives a new RTCMediaStream
   IntCallback signaling, iceConnection, iceGathering;
-  PtrCallback candidate, dataChannel, addStream, removeStream, candidatesRemoved;
+  PtrCallback candidate, dataChannel, addStream, removeStream;
   VoidCallback renegotiation;
-  BoolCallback receiving;
 };
 // The directors of (RTC)CreateSessionDescriptionObserver and (RTC)SetSessionDescriptionObserver.
 struct CreateObserver { PtrCallback success; StrCallback failure; };
@@ -462,7 +461,7 @@ void *new_RTCPeerConnectionObserver() { return new Observer{true}; }
 void delete_RTCPeerConnectionObserver(Observer *o) { delete o; }
 void RTCPeerConnectionObserver_director_connect(Observer *o, IntCallback sig, IntCallback ice, IntCallback gather, PtrCallback cand,
                                                 PtrCallback chan, PtrCallback add, PtrCallback remove, VoidCallback reneg) {
-  *o = Observer{true, sig, ice, gather, cand, chan, add, remove, 0, reneg, 0};
+  *o = Observer{true, sig, ice, gather, cand, chan, add, remove, reneg};
 }
 void RTCPeerConnectionObserver_OnSignalingChange(void *, int) {}
 void RTCPeerConnectionObserver_OnIceConnectionChange(void *, int) {}
@@ -476,8 +475,8 @@ void RTCPeerConnectionObserver_OnRenegotiationNeeded(void *) {}
 void *new_PeerConnectionObserver() { return new Observer{false}; }
 void PeerConnectionObserver_director_connect(Observer *o, IntCallback sig, PtrCallback add, PtrCallback remove, PtrCallback chan,
                                              VoidCallback reneg, IntCallback ice, IntCallback gather, PtrCallback cand,
-                                             PtrCallback removed, BoolCallback receiving) {
-  *o = Observer{false, sig, ice, gather, cand, chan, add, remove, removed, reneg, receiving};
+                                             PtrCallback, BoolCallback) {
+  *o = Observer{false, sig, ice, gather, cand, chan, add, remove, reneg};
 }
 void PeerConnectionObserver_OnSignalingChange(void *, int) {}
 void PeerConnectionObserver_OnAddStream(void *, void *) {}
