@@ -401,20 +401,21 @@ void WebRtcWrap_KillThreads() { global.initialized = global.threads = false; }
 FactoryRef *WebRtcWrap_GetFactory() { return new FactoryRef{global.initialized ? &global : 0}; }
 void delete_PeerConnectionFactoryRef(FactoryRef *p) { delete p; }
 
-ConnRef *WebRtcWrap_CreatePeerConnection__SWIG_0(const char *config, const char *constraints, Observer *o) {
-  if (IsNull(config, "null string") || IsNull(constraints, "null string")) return 0;
-  Json::Value v;
-  if (!global.initialized || (*config && !ParseObject(config, v)) || (*constraints && !ParseObject(constraints, v))) return new ConnRef{0};
-  ConnRef *r = new ConnRef{NewConn()};
-  r->p->observer = o;
+// A new connection reporting to o, or an empty ref unless the global factory runs and ok.
+static ConnRef *NewConnRef(bool ok, Observer *o) {
+  ConnRef *r = new ConnRef{ok && global.initialized ? NewConn() : 0};
+  if (r->p) r->p->observer = o;
   return r;
 }
 
+ConnRef *WebRtcWrap_CreatePeerConnection__SWIG_0(const char *config, const char *constraints, Observer *o) {
+  if (IsNull(config, "null string") || IsNull(constraints, "null string")) return 0;
+  Json::Value v;
+  return NewConnRef((!*config || ParseObject(config, v)) && (!*constraints || ParseObject(constraints, v)), o);
+}
+
 ConnRef *WebRtcWrap_CreatePeerConnection__SWIG_1(Empty *config, Observer *o) {
-  if (IsNull(config, "webrtc::PeerConnectionInterface::RTCConfiguration const & type is null")) return 0;
-  ConnRef *r = new ConnRef{global.initialized ? NewConn() : 0};
-  if (r->p) r->p->observer = o;
-  return r;
+  return IsNull(config, "webrtc::PeerConnectionInterface::RTCConfiguration const & type is null") ? 0 : NewConnRef(true, o);
 }
 
 // ---- Descriptions, candidates, buffers, lists, option objects ----
