@@ -389,7 +389,7 @@ public class RTCPeerConnection : IDisposable {
     {
       mOnSuccessCallback = onSuccessCallback;
       mOnFailCallback = onFailCallback;
-      sActiveObservers.Add(this);
+      lock (sActiveObservers) sActiveObservers.Add(this);
     }
 
     public override void OnSuccess(RTCSessionDescription desc)
@@ -406,7 +406,7 @@ public class RTCPeerConnection : IDisposable {
         WebRtcCSharp.Helper.ExceptionHandler.HandleException(ex);
       }
       // This sits after the try/catch so the entry is released even if the callback throws.
-      sActiveObservers.Remove(this);
+      lock (sActiveObservers) sActiveObservers.Remove(this);
     }
 
     public override void OnFailure(string error)
@@ -422,7 +422,7 @@ public class RTCPeerConnection : IDisposable {
       {
         WebRtcCSharp.Helper.ExceptionHandler.HandleException(ex);
       }
-      sActiveObservers.Remove(this);
+      lock (sActiveObservers) sActiveObservers.Remove(this);
     }
   }
 
@@ -439,7 +439,7 @@ public class RTCPeerConnection : IDisposable {
     {
       mOnSuccessCallback = onSuccessCallback;
       mOnFailCallback = onFailCallback;
-      sActiveObservers.Add(this);
+      lock (sActiveObservers) sActiveObservers.Add(this);
     }
 
     public override void OnSuccess()
@@ -455,7 +455,7 @@ public class RTCPeerConnection : IDisposable {
       {
         WebRtcCSharp.Helper.ExceptionHandler.HandleException(ex);
       }
-      sActiveObservers.Remove(this);
+      lock (sActiveObservers) sActiveObservers.Remove(this);
     }
 
     public override void OnFailure(string error)
@@ -471,7 +471,7 @@ public class RTCPeerConnection : IDisposable {
       {
         WebRtcCSharp.Helper.ExceptionHandler.HandleException(ex);
       }
-      sActiveObservers.Remove(this);
+      lock (sActiveObservers) sActiveObservers.Remove(this);
     }
   }
 }
