@@ -137,13 +137,14 @@ struct CreateObserver { PtrCallback success; StrCallback failure; };
 struct SetObserver { VoidCallback success; StrCallback failure; };
 
 enum { kStable, kHaveLocalOffer, kHaveLocalPrAnswer, kHaveRemoteOffer, kHaveRemotePrAnswer, kClosed };
-enum { kIceNew, kIceChecking, kIceConnected, kIceCompleted, kIceFailed, kIceDisconnected, kIceClosed };
+enum { kIceConnectionNew, kIceConnectionChecking, kIceConnectionConnected, kIceConnectionCompleted, kIceConnectionFailed, kIceConnectionDisconnected, kIceConnectionClosed };
+enum { kIceGatheringNew, kIceGatheringGathering, kIceGatheringComplete };
 static const char *stateName[] = {"kStable", "kHaveLocalOffer", "kHaveLocalPrAnswer", "kHaveRemoteOffer", "kHaveRemotePrAnswer", "kClosed"};
 
 // PeerConnectionInterface.
 struct Conn {
   std::atomic<int> refs{0};
-  int number, signaling = kStable, ice = kIceNew, gathering = 0, version = 0;
+  int number, signaling = kStable, ice = kIceConnectionNew, gathering = kIceGatheringNew, version = 0;
   Desc *local = 0, *remote = 0;
   Candidate *candidate = 0;
   bool remoteCandidate = false;
@@ -223,11 +224,11 @@ static void Create(Conn *c, CreateObserver *o, bool offer) {
 // the data channels that the remote description announces.
 static void Progress(Conn *c) {
   if (c->signaling != kStable || !c->local || !c->remote) return;
-  if (c->ice == kIceNew && c->remoteCandidate) {
-    SetIce(c, kIceChecking);
-    SetIce(c, kIceConnected);
+  if (c->ice == kIceConnectionNew && c->remoteCandidate) {
+    SetIce(c, kIceConnectionChecking);
+    SetIce(c, kIceConnectionConnected);
   }
-  if (c->ice != kIceConnected) return;
+  if (c->ice != kIceConnectionConnected) return;
   for (const std::string &label : SdpValues(c->remote->sdp, "a=x-datachannel:")) {
     if (!c->remoteChannels.insert(label).second) continue;
     Channel *ch = Ref(new Channel{{0}, label});
@@ -278,10 +279,10 @@ static void SetDescription(Conn *c, SetObserver *o, Desc *d, bool local) {
   if (!local) UpdateRemoteStreams(c);
   if (o && o->success) o->success();
   if (local && !c->gathering) {
-    SetGathering(c, 1);
+    SetGathering(c, kIceGatheringGathering);
     c->candidate = new Candidate{"data", 0, "candidate:1 1 udp 2122260223 127.0.0.1 " + std::to_string(50000 + c->number) + " typ host"};
     if (c->observer && c->observer->candidate) c->observer->candidate(c->candidate);
-    SetGathering(c, 2);
+    SetGathering(c, kIceGatheringComplete);
   }
   Progress(c);
 }
@@ -313,7 +314,7 @@ static bool AddStream(Conn *c, Stream *s) {
 static void Close(Conn *c) {
   if (c->signaling == kClosed) return;
   SetSignaling(c, kClosed);
-  SetIce(c, kIceClosed);
+  SetIce(c, kIceConnectionClosed);
 }
 
 // The factories' state and the one global factory that WebRtcWrap starts.
